@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class X2CaseTakePanel : MonoBehaviour
+{
+    private void OnMouseDown()
+    {
+
+    }
+
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}
