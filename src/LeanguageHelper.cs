@@ -36,7 +36,16 @@ public class LeanguageHelper : MonoBehaviour
 
     void Awake()
     {
-
+        if (PlayerPrefs.HasKey("Language"))
+        {
+            if (PlayerPrefs.GetString("Language") == "English")
+            {
+                StartGameLanguage();
+            }
+            LanguagePanel.SetActive(false);
+            BGMenu.SetActive(true);
+            Load.SetActive(true);
+        }
     }
     // Update is called once per frame
     void Update()
@@ -49,6 +58,7 @@ public class LeanguageHelper : MonoBehaviour
 
     public void SelectEnglish()
     {
+        PlayerPrefs.SetString("Language", "English");
         MoneyNums.Money = 10;
         PlayerPrefs.SetString("MoneyS", MoneyNums.Money.ToString());
         StartGameLanguage();
@@ -61,6 +71,7 @@ public class LeanguageHelper : MonoBehaviour
     public void SelectRussian()
     {
         Debug.Log("2112");
+        PlayerPrefs.SetString("Language", "Russian");
         LanguagePanel.SetActive(false);
         BGMenu.SetActive(true);
         Load.SetActive(true);

@@ -66,12 +66,7 @@ public class PromoCodeHelper : MonoBehaviour
                 PlayerPrefs.SetString("PromoCode", isPromoActivate);
 
             }
-            else
-            {
-                TextForError.text = "Вы уже активировали этот промо-код";
-            }
-
-            if (PromoCodeText.text == GiveLevelPromo && isPromoLevelActivate == "false")
+            else if (PromoCodeText.text == GiveLevelPromo && isPromoLevelActivate == "false")
             {
                 LevelHelperObj.GetComponent<LevelHelper>().AddPointsPromo(1000);
                 LevelHelperObj.GetComponent<LevelHelper>().AddPointsPromo(1000);
@@ -81,12 +76,7 @@ public class PromoCodeHelper : MonoBehaviour
                 PlayerPrefs.SetInt("AllPoints", LevelHelper.AllPoints);
 
             }
-            else
-            {
-                TextForError.text = "Вы уже активировали этот промо-код";
-            }
-
-            if(PromoCodeText.text == GiveX2CasePromo && isPromoX2CaseActivate == "false")
+            else if(PromoCodeText.text == GiveX2CasePromo && isPromoX2CaseActivate == "false")
             {
                 isPromoX2CaseActivate = "true";
                 PlayerPrefs.SetString("PromoCodeX2Case", isPromoX2CaseActivate);

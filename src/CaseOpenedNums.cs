@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CaseOpenedNums : MonoBehaviour
+{
+    public static int CaseOpened = 0;
+}
