@@ -34,11 +34,21 @@ public class Host
         string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0 || words[0].StartsWith("#")) return;
         string rest = words.Length > 2 ? words[2] : null;
+        try { Dispatch(words, rest); }
+        catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
+        {
+            output.WriteLine("error: cannot read '" + line + "'");
+        }
+        PlayerLoop.Frame();
+    }
+
+    void Dispatch(string[] words, string rest)
+    {
         switch (words[0])
         {
             case "wait":
-                PlayerLoop.Run(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture));
-                return;
+                PlayerLoop.Run(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture) - Time.deltaTime);
+                break;
             case "key":
                 PlayerLoop.Press(Enum.Parse<KeyCode>(words[1]));
                 break;
@@ -56,11 +66,9 @@ public class Host
                 if (shown != null) Show(shown.transform, "");
                 break;
             default:
-                if (words.Length < 2) output.WriteLine("error: no method in '" + line + "'");
-                else Call(words[0], words[1], rest);
+                Call(words[0], words[1], rest);
                 break;
         }
-        PlayerLoop.Frame();
     }
 
     /// <summary>A name in the scene, or PARENT/N for the N-th child of PARENT.</summary>

@@ -137,7 +137,13 @@ public class Scene
         GameObject home = Obj("Home", bgMenu);
         DemonstrationHelper demonstration = home.AddComponent<DemonstrationHelper>();
         MultiplyCases multiply = home.AddComponent<MultiplyCases>();
-        Text[] caseTexts = Enumerable.Range(0, 18).Select(n => Label("Case" + n, home, "Кейс " + n)).ToArray();
+        Text[] caseTexts = new Text[18];
+        for (int n = 0; n < caseTexts.Length; n++)
+        {
+            int caseNum = n;
+            caseTexts[n] = Label("Case" + n, home, "Кейс " + n);
+            caseTexts[n].gameObject.AddComponent<Button>().onClick.AddListener(() => demonstration.DemonstrationOpen(caseNum));
+        }
 
         // Menu
         GameObject menu = Obj("Menu", bgMenu);
