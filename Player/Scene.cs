@@ -32,18 +32,11 @@ public class Scene
         return t;
     }
 
-    Image Picture(string name, GameObject parent, Sprite sprite = null)
-    {
-        Image i = Obj(name, parent).AddComponent<Image>();
-        i.sprite = sprite;
-        return i;
-    }
+    Image Picture(string name, GameObject parent) => Obj(name, parent).AddComponent<Image>();
 
-    Button Press(string name, GameObject parent, Action onClick)
+    void Press(string name, GameObject parent, Action onClick)
     {
-        Button b = Obj(name, parent).AddComponent<Button>();
-        b.onClick.AddListener(() => onClick());
-        return b;
+        Obj(name, parent).AddComponent<Button>().onClick.AddListener(() => onClick());
     }
 
     static Sprite Art(string name) => new Sprite { name = name };

@@ -50,6 +50,7 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             keysDown.UnionWith(pressed);
             pressed.Clear();
+            // Every Awake before any Start; then the objects those Awakes activated are awoken too.
             foreach (MonoBehaviour b in Behaviours()) Awake(b);
             foreach (MonoBehaviour b in Behaviours())
             {
