@@ -175,7 +175,7 @@ public class JackpotHelper : MonoBehaviour
                 obj.transform.localScale = new Vector3(1, 1, 1);
                 Debug.Log(itemNames.Length);
                 int randItem = Random.Range(0, itemNames.Length);
-                Debug.Log(itemNames[5]);
+                Debug.Log(itemNames[randItem]);
                 Text objNameText = obj.transform.GetChild(0).GetComponent<Text>();
                 Text objPriceText = obj.transform.GetChild(1).GetComponent<Text>();
                 Image objImg = obj.transform.GetChild(2).GetComponent<Image>();
@@ -493,6 +493,7 @@ public class JackpotHelper : MonoBehaviour
     public void CancelAddedItems()
     {
         roulleteStarted = false;
+        canStartJackpot = false;
         JackpotMenu.SetActive(true);
         AddItemMenu.SetActive(false);
         JackpotItemInfo.ItemsSelected = 0;
@@ -607,6 +608,15 @@ public class JackpotHelper : MonoBehaviour
                     WinPlayerPanel.SetActive(true);
                     WinsNameText.text = attachedTo;
                     WinsImage.sprite = hit.collider.gameObject.GetComponent<Image>().sprite;
+                    //The round is paid, so its stake can no longer be refunded or staked again
+                    for (int i = 0; i < AllPlayerAddedItems.Length; i++)
+                    {
+                        AllPlayerAddedItems[i] = string.Empty;
+                    }
+                    foreach (Transform item in JackpotDemonstrationObjPanel.transform)
+                    {
+                        Destroy(item.gameObject);
+                    }
                     SaveGame.SaveMoney();
                 }
                 else
@@ -776,6 +786,7 @@ public class JackpotHelper : MonoBehaviour
             Players[i].Probablity = 0;
         }
         JackPotMoneySetHelper.JackPotTotalMoneySet = 0;
+        JackPotMoneySetHelper.JackPotMoneySet = 0;
     }
 }
 

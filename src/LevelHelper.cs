@@ -52,7 +52,7 @@ public class LevelHelper : MonoBehaviour
             Level++;
             LevelUPText.text = "+" + (Level * 1000).ToString();
             Invoke("DisableLevelUP", 2.3f);
-            Points = 0;
+            Points -= 1000;
             OpenPlayServices.LeaderboardAddLevel();
         }
     }
@@ -71,7 +71,7 @@ public class LevelHelper : MonoBehaviour
         if (Points >= 1000)
         {
             LevelUPText.gameObject.SetActive(true);
-            Points = 0;
+            Points -= 1000;
             Level++;
             OpenPlayServices.LeaderboardAddLevel();
         }

@@ -48,6 +48,8 @@ public class OpenPlayServices : MonoBehaviour
             if (success)
             {
                 Debug.Log("success");
+                LeaderboardAdd();
+                LeaderboardAddCaseOpened();
             }
             else
             {
@@ -55,8 +57,6 @@ public class OpenPlayServices : MonoBehaviour
             }
 
         });
-        LeaderboardAdd();
-        LeaderboardAddCaseOpened();
     }
     public static void LeaderboardAdd()
     {

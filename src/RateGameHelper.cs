@@ -34,6 +34,7 @@ public class RateGameHelper : MonoBehaviour {
     {
         Application.OpenURL("market://details?id=com.examplestudio.casegame");
         MoneyNums.Money += 15000;
+        SaveGame.SaveMoney();
         Rated = "true";
         PlayerPrefs.SetString("Rated", Rated);
         RatePanel.SetActive(false);

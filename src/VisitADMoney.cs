@@ -84,6 +84,7 @@ public class VisitADMoney : MonoBehaviour
             {
                 MoneyNums.Money += 10000;
             }
+            SaveGame.SaveMoney();
         }
         else if (result == ShowResult.Skipped)
         {

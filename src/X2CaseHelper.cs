@@ -234,6 +234,7 @@ public class X2CaseHelper : MonoBehaviour
             }
         }
 
+        ButtonBuy.GetComponent<Button>().onClick.RemoveAllListeners();
         ButtonBuy.GetComponent<Button>().onClick.AddListener(() => { OpenCaseAllOrNothing(); });
         Header.SetActive(false);
     }

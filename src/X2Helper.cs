@@ -177,6 +177,7 @@ public class X2Helper : MonoBehaviour
     public void CancelAddedItems()
     {
         JackpotHelper.roulleteStarted = false;
+        canStartJackpot = false;
         X2Menu.SetActive(true);
         AddItemMenu.SetActive(false);
         X2ItemInfo.ItemsSelected = 0;
@@ -338,6 +339,16 @@ public class X2Helper : MonoBehaviour
 
                     WinPlayerPanel.SetActive(true);
                     WinsImage.sprite = hit.collider.gameObject.GetComponent<Image>().sprite;
+                    // The round is paid, so its stake can no longer be refunded or staked again.
+                    X2ItemInfo.ItemsSelected = 0;
+                    for (int i = 0; i < AllPlayerAddedItems.Length; i++)
+                    {
+                        AllPlayerAddedItems[i] = string.Empty;
+                    }
+                    foreach (Transform i in X2DemonstrationObjPanel.transform)
+                    {
+                        Destroy(i.gameObject);
+                    }
                     SaveGame.SaveMoney();
                 }
                 else if (!wasPlayed)

@@ -209,6 +209,11 @@ public class JobTests : GameTest
             Assert.Equal(new[] { HP }, InventoryItems());
         }
 
+        Play("Jackpot AddItemMenuOpen", "JackpotAddItems/0 SelectItem");
+        Assert.Equal(JackPotMoneySetHelper.JackPotTotalMoneySet, JackPotMoneySetHelper.JackPotMoneySet);
+        Play("Jackpot AddItems");
+        Assert.Equal(1, Children("JackpotSelected"));
+
         Play("click JackpotWin");
         Assert.False(Active("JackpotWin"));
         Assert.True(Active("Header"));
@@ -231,6 +236,8 @@ public class JobTests : GameTest
         Assert.True(Active("X2Win"));
         string stopped = TileAtPointer("X2Scroll").GetComponent<X2RoulleteInfo>().ItemName;
         Assert.Equal(stopped, Obj("X2WinImage").GetComponent<Image>().sprite.name);
+        Assert.Equal(stopped == "X2" ? 3 : 1, InventoryItems().Length);
+        Play("X2 AddItemMenuOpen", "X2 CancelAddedItems");
         Assert.Equal(stopped == "X2" ? 3 : 1, InventoryItems().Length);
 
         Play("click X2Win");
@@ -309,6 +316,11 @@ public class JobTests : GameTest
         Play("wait 3");
         Assert.False(Active("LevelUp"));
         Assert.Equal(1010, MoneyNums.Money);
+        Assert.Equal(50, Obj("LevelSlider").GetComponent<Slider>().value);
+
+        Play("key C", "type PromoInput IxdaDexGL", "PromoCode ActivateCode", "wait 1");
+        Assert.Equal("Level 3", TextOf("Level"));
+        Assert.Equal(50, Obj("LevelSlider").GetComponent<Slider>().value);
 
         Play("key R");
         Assert.False(PlayerPrefs.HasKey("AllPoints"));
