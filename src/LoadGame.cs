@@ -100,8 +100,7 @@ public class LoadGame : MonoBehaviour
     }
     void SortSavedThingsStrings()
     {
-        string str3 = PlayerPrefs.GetString("AllSavedThings");
-        AllThings = str3.Split(new char[] { ','});
+        AllThings = PlayerPrefs.GetString("AllSavedThings").Split(new char[] { ','});
     }
 	
 	void MoneyForAdChange()

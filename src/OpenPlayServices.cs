@@ -72,7 +72,7 @@ public class OpenPlayServices : MonoBehaviour
     public static void LeaderboardAddCaseOpened()
     {
 
-        Social.ReportScore((long)CaseOpenedNums.CaseOpened, leaderboardOpenNum, (bool success) =>
+        Social.ReportScore(CaseOpenedNums.CaseOpened, leaderboardOpenNum, (bool success) =>
         {
             Debug.Log("Удачно добавлено");
         });        
@@ -82,7 +82,7 @@ public class OpenPlayServices : MonoBehaviour
     public static void LeaderboardAddLevel()
     {
 
-        Social.ReportScore((long)LevelHelper.Level, leaderboardLevel, (bool success) =>
+        Social.ReportScore(LevelHelper.Level, leaderboardLevel, (bool success) =>
         {
             Debug.Log("Удачно добавлено");
         });
