@@ -366,7 +366,7 @@ public class X2CaseHelper : MonoBehaviour
                 {
                     DemonstrationHelper.isRoulleteSimulate = false;
                     Debug.Log(hit.collider.gameObject.name);
-                    string h2 = hit.collider.gameObject.GetComponent<X2RoulleteInfo>().ItemName;
+                    string itemName = hit.collider.gameObject.GetComponent<X2RoulleteInfo>().ItemName;
                     _as.PlayOneShot(ac[1]);
 
                     openCase = false;
@@ -376,8 +376,8 @@ public class X2CaseHelper : MonoBehaviour
                     InventoryHelper invent = Inventory.GetComponent<InventoryHelper>();
                     WinsImage.sprite = hit.collider.gameObject.GetComponent<Image>().sprite;
                     Debug.Log("X2CASESTART11111");
-                    WinItemText.text = h2;
-                    if (h2 == "X2")
+                    WinItemText.text = itemName;
+                    if (itemName == "X2")
                     {
                         for (int i = 0; i < AllAddedItems.Length; i++)
                         {
