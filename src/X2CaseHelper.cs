@@ -60,7 +60,7 @@ public class X2CaseHelper : MonoBehaviour
     int indexPlayerAdded;
 
     string IndexHit;
-    bool canStartJackpot;
+    bool canStartX2;
     bool wasPlayed;
     PlayerInfo playerInfo;
 
@@ -117,7 +117,7 @@ public class X2CaseHelper : MonoBehaviour
 
     public void StartX2()
     {
-        if (canStartJackpot == true)
+        if (canStartX2 == true)
         {
             if(JackpotHelper.roulleteStarted == false)
             {
@@ -310,15 +310,15 @@ public class X2CaseHelper : MonoBehaviour
                 obj.transform.SetParent(SelectedItemsPanel.transform);
                 obj.transform.localScale = new Vector3(1f, 1f, 1f);
 
-                Text objText = obj.transform.GetChild(0).GetComponent<Text>();
-                Text objText2 = obj.transform.GetChild(1).GetComponent<Text>();
+                Text objNameText = obj.transform.GetChild(0).GetComponent<Text>();
+                Text objPriceText = obj.transform.GetChild(1).GetComponent<Text>();
                 Image objImg = obj.transform.GetChild(2).GetComponent<Image>();
 
                 SelectedJackpotItemHelper objSelected = X2DemonstrationObjPanel.transform.GetChild(i).GetComponent<SelectedJackpotItemHelper>();
                 Image objSelectedImg = X2DemonstrationObjPanel.transform.GetChild(i).GetComponent<Image>();
 
-                objText.text = objSelected.ItemName;
-                objText2.text = objSelected.ItemPrice.ToString();
+                objNameText.text = objSelected.ItemName;
+                objPriceText.text = objSelected.ItemPrice.ToString();
                 objImg.sprite = objSelectedImg.sprite;
 
                 AllAddedItems[indexAllAdded] = objSelected.ItemName + ";" + objSelected.ItemPrice;
@@ -330,7 +330,7 @@ public class X2CaseHelper : MonoBehaviour
                 indexAllAdded++;
             }
             indexPlayerAdded = 0;
-            canStartJackpot = true;
+            canStartX2 = true;
 
             for (int i = 0; i < AllAddedItems.Length; i++)
             {
@@ -371,7 +371,7 @@ public class X2CaseHelper : MonoBehaviour
 
                     openCase = false;
                     JackpotHelper.roulleteStarted = false;
-                    canStartJackpot = false;
+                    canStartX2 = false;
                     X2MoneySetHelper.ItemsAdded = 0;
                     InventoryHelper invent = Inventory.GetComponent<InventoryHelper>();
                     WinsImage.sprite = hit.collider.gameObject.GetComponent<Image>().sprite;

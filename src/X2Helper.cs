@@ -48,7 +48,7 @@ public class X2Helper : MonoBehaviour
 
     string IndexHit;
     public static bool openCase = false;
-    bool canStartJackpot = false;
+    bool canStartX2 = false;
     bool wasPlayed = false;
     PlayerInfo playerInfo;
     public Image WinsImage;
@@ -87,9 +87,9 @@ public class X2Helper : MonoBehaviour
 
     public void StartX2()
     {
-        // Only AddItems sets canStartJackpot, so a spin cannot start with nothing staked. Taking
+        // Only AddItems sets canStartX2, so a spin cannot start with nothing staked. Taking
         // the lock here blocks a second start while the reel runs.
-        if (canStartJackpot && !JackpotHelper.roulleteStarted)
+        if (canStartX2 && !JackpotHelper.roulleteStarted)
         {
             JackpotHelper.roulleteStarted = true;
             SimulatePlayers();
@@ -150,24 +150,24 @@ public class X2Helper : MonoBehaviour
         for (int i = 0; i < inventoryItemLength; i++)
         {
 
-            GameObject JackpotObj = Instantiate(X2ItemObj, AddItemPanel.transform.position, Quaternion.identity);
-            JackpotObj.transform.SetParent(AddItemPanel.transform);
-            JackpotObj.transform.localScale = new Vector3(1, 1, 1);
+            GameObject obj = Instantiate(X2ItemObj, AddItemPanel.transform.position, Quaternion.identity);
+            obj.transform.SetParent(AddItemPanel.transform);
+            obj.transform.localScale = new Vector3(1, 1, 1);
 
             // These are prefab child positions: child 0 is the image, and child 1's first child is
             // the price text.
-            Image jackpotImg = JackpotObj.transform.GetChild(0).GetComponent<Image>();
-            X2ItemInfo jackpotInfo = JackpotObj.transform.GetComponent<X2ItemInfo>();
-            Text jackpotPrc = JackpotObj.transform.GetChild(1).GetChild(0).GetComponent<Text>();
+            Image itemImg = obj.transform.GetChild(0).GetComponent<Image>();
+            X2ItemInfo itemInfo = obj.transform.GetComponent<X2ItemInfo>();
+            Text itemPrice = obj.transform.GetChild(1).GetChild(0).GetComponent<Text>();
 
             Image invImg = InventoryContentObj.transform.GetChild(i).GetComponent<Image>();
             SellGame invSellGame = InventoryContentObj.transform.GetChild(i).GetComponent<SellGame>();
 
 
-            jackpotImg.sprite = invImg.sprite;
-            jackpotInfo.ItemName = invSellGame.ItemName;
-            jackpotInfo.ItemPrice = invSellGame.Price;
-            jackpotPrc.text = invSellGame.Price.ToString();
+            itemImg.sprite = invImg.sprite;
+            itemInfo.ItemName = invSellGame.ItemName;
+            itemInfo.ItemPrice = invSellGame.Price;
+            itemPrice.text = invSellGame.Price.ToString();
         }
     }
 
@@ -177,7 +177,7 @@ public class X2Helper : MonoBehaviour
     public void CancelAddedItems()
     {
         JackpotHelper.roulleteStarted = false;
-        canStartJackpot = false;
+        canStartX2 = false;
         X2Menu.SetActive(true);
         AddItemMenu.SetActive(false);
         X2ItemInfo.ItemsSelected = 0;
@@ -276,7 +276,7 @@ public class X2Helper : MonoBehaviour
                 AddItemMenu.SetActive(false);
             }
             indexPlayerAdded = 0;
-            canStartJackpot = true;
+            canStartX2 = true;
             // The staked items leave the inventory only after both arrays are filled. The same
             // strings are later refunded on cancel or added twice on a win.
             invent.DeleteInventoryItems(AllAddedItems);
@@ -316,7 +316,7 @@ public class X2Helper : MonoBehaviour
                     _as.PlayOneShot(ac[1]);
                     openCase = false;
                     JackpotHelper.roulleteStarted = false;
-                    canStartJackpot = false;
+                    canStartX2 = false;
                     X2MoneySetHelper.ItemsAdded = 0;
                     InventoryHelper inventory = Inventory.GetComponent<InventoryHelper>();
                     // Must match the name set in SimulatePlayers. On stone nothing is returned,
@@ -410,19 +410,19 @@ public class X2Helper : MonoBehaviour
                 StoneOrX = StoneOrX + 1;
 
 
-                GameObject PlayerObj1;
-                PlayerObj1 = Instantiate(X2RoulleteItem, ScrollPanel.transform.position, Quaternion.identity);
-                PlayerObj1.transform.SetParent(ScrollPanel.transform);
-                PlayerObj1.transform.localScale = new Vector2(1, 1);
+                GameObject obj;
+                obj = Instantiate(X2RoulleteItem, ScrollPanel.transform.position, Quaternion.identity);
+                obj.transform.SetParent(ScrollPanel.transform);
+                obj.transform.localScale = new Vector2(1, 1);
 
-                Image imgPlayers;
-                X2RoulleteInfo playerInfos;
+                Image objImg;
+                X2RoulleteInfo objInfo;
 
-                imgPlayers = PlayerObj1.GetComponent<Image>();
-                playerInfos = PlayerObj1.GetComponent<X2RoulleteInfo>();
+                objImg = obj.GetComponent<Image>();
+                objInfo = obj.GetComponent<X2RoulleteInfo>();
 
-                playerInfos.ItemName = "X2";
-                imgPlayers.sprite = X2Img;
+                objInfo.ItemName = "X2";
+                objImg.sprite = X2Img;
             }
 
             else if (StoneOrX > 0)
@@ -435,19 +435,19 @@ public class X2Helper : MonoBehaviour
                     StoneOrX = 0;
                 }
 
-                GameObject PlayerObj1;
-                PlayerObj1 = Instantiate(X2RoulleteItem, ScrollPanel.transform.position, Quaternion.identity);
-                PlayerObj1.transform.SetParent(ScrollPanel.transform);
-                PlayerObj1.transform.localScale = new Vector2(1, 1);
+                GameObject obj;
+                obj = Instantiate(X2RoulleteItem, ScrollPanel.transform.position, Quaternion.identity);
+                obj.transform.SetParent(ScrollPanel.transform);
+                obj.transform.localScale = new Vector2(1, 1);
 
-                Image imgPlayers;
-                X2RoulleteInfo playerInfos;
+                Image objImg;
+                X2RoulleteInfo objInfo;
 
-                imgPlayers = PlayerObj1.GetComponent<Image>();
-                playerInfos = PlayerObj1.GetComponent<X2RoulleteInfo>();
+                objImg = obj.GetComponent<Image>();
+                objInfo = obj.GetComponent<X2RoulleteInfo>();
 
-                playerInfos.ItemName = "Stone";
-                imgPlayers.sprite = StoneImg;
+                objInfo.ItemName = "Stone";
+                objImg.sprite = StoneImg;
             }
 
         }

@@ -11,7 +11,7 @@ public class X2WinPanelClose : MonoBehaviour
     public GameObject X2DemonstrationObjPanel;
     public GameObject Header;
 
-    X2Helper jackpotHelper;
+    X2Helper x2Helper;
     public GameObject VisitADMoneyObj;
     VisitADMoney visitAD;
     int adCout = 0;
@@ -32,8 +32,8 @@ public class X2WinPanelClose : MonoBehaviour
             adCout = 0;
             visitAD.ShowInternalAD();// ShowAD
         }
-        jackpotHelper = X2HelperObj.GetComponent<X2Helper>();
-        jackpotHelper.WinPanelClose();
+        x2Helper = X2HelperObj.GetComponent<X2Helper>();
+        x2Helper.WinPanelClose();
         Header.SetActive(true);
         // Clears the staked-item state after the payout, so the next round starts empty.
         RestartRoullete();
@@ -41,28 +41,28 @@ public class X2WinPanelClose : MonoBehaviour
     }
     void RestartRoullete()
     {
-        jackpotHelper = X2HelperObj.GetComponent<X2Helper>();
+        x2Helper = X2HelperObj.GetComponent<X2Helper>();
         X2Menu.SetActive(true);
-        jackpotHelper.AddItemMenu.SetActive(false);
+        x2Helper.AddItemMenu.SetActive(false);
         X2ItemInfo.ItemsSelected = 0;
         X2MoneySetHelper.ItemsAdded = 0;
-        for (int i = 0; i < jackpotHelper.AllAddedItems.Length; i++)
+        for (int i = 0; i < x2Helper.AllAddedItems.Length; i++)
         {
-            jackpotHelper.AllAddedItems[i] = string.Empty;
+            x2Helper.AllAddedItems[i] = string.Empty;
         }
 
-        for (int i = 0; i < jackpotHelper.AllPlayerAddedItems.Length; i++)
+        for (int i = 0; i < x2Helper.AllPlayerAddedItems.Length; i++)
         {
-            jackpotHelper.AllPlayerAddedItems[i] = string.Empty;
+            x2Helper.AllPlayerAddedItems[i] = string.Empty;
         }
 
 
-        foreach (Transform i in jackpotHelper.SelectedItemsPanel.transform)
+        foreach (Transform i in x2Helper.SelectedItemsPanel.transform)
         {
             Destroy(i.gameObject);
         }
 
-        foreach (Transform i in jackpotHelper.X2DemonstrationObjPanel.transform)
+        foreach (Transform i in x2Helper.X2DemonstrationObjPanel.transform)
         {
             Destroy(i.gameObject);
         }
