@@ -77,36 +77,36 @@ public class InventoryHelper : MonoBehaviour
 
     public void DeleteInventoryItems(string[] itemNamePrices)
     {
-        string[] Item = AllSavedThings.Split(',');
+        string[] AllThings = AllSavedThings.Split(',');
             
         for (int i = 0; i < itemNamePrices.Length; i++)
         {
-            for (int k = 0; k < Item.Length - 1; k++)
+            for (int k = 0; k < AllThings.Length - 1; k++)
             {
-                if (itemNamePrices[i] == Item[k])
+                if (itemNamePrices[i] == AllThings[k])
                 {
                     Debug.Log("itemNamePrices[i] = " + itemNamePrices[i]);
-                    Item[k] = null;
+                    AllThings[k] = null;
                     break;
                 }
             }
         }
 
-        int a = InventoryContent.transform.childCount;
+        int inventChild = InventoryContent.transform.childCount;
 
-        for (int i = 0; i < a; i++)
+        for (int i = 0; i < inventChild; i++)
         {
             Destroy(InventoryContent.transform.GetChild(i).gameObject);
         }
 
         AllSavedThings = string.Empty;
 
-        for (int i = 0; i < Item.Length - 1; i++)
+        for (int i = 0; i < AllThings.Length - 1; i++)
         {
-            Debug.Log(Item[i]);
-            if (Item[i] != string.Empty && Item[i] != null)
+            Debug.Log(AllThings[i]);
+            if (AllThings[i] != string.Empty && AllThings[i] != null)
             {
-                AddNewItemInventory(Item[i]);
+                AddNewItemInventory(AllThings[i]);
             }
         }
 
